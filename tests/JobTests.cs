@@ -62,6 +62,45 @@ public class JobTests
     }
 
     [Fact]
+    public void PlayerMovementWalksCrouchesAndJumpsThroughTheController()
+    {
+        GameObject player = new GameObject("player") { tag = "Player" };
+        player.AddComponent<Rigidbody2D>();
+        CharacterController2D controller = player.AddComponent<CharacterController2D>();
+        PlayerMovement movement = player.AddComponent<PlayerMovement>();
+        movement.controller = controller;
+        movement.animator = player.AddComponent<Animator>();
+        Transform body = player.transform;
+
+        Input.SetAxis("Horizontal", 1f);
+        Engine.Step();
+        float x = body.position.x;
+        Engine.Step(50);
+        Assert.Equal(x + movement.runSpeed, body.position.x, 3);
+        Assert.True(movement.animator.GetBool("moving"));
+
+        Input.Press("Crouch");
+        Engine.Step();
+        x = body.position.x;
+        Engine.Step(50);
+        Assert.Equal(x + movement.runSpeed * controller.crouchSpeed, body.position.x, 3);
+        Input.Release("Crouch");
+
+        Input.SetAxis("Horizontal", -1f);
+        Engine.Step(2);
+        Assert.True(body.localScale.x < 0f);
+        Input.SetAxis("Horizontal", 0f);
+        Engine.Step();
+        Assert.False(movement.animator.GetBool("moving"));
+
+        Input.Press("Jump");
+        Engine.Step(2);
+        Assert.True(body.position.y > 0f);
+        Engine.Step(100);
+        Assert.Equal(0f, body.position.y);
+    }
+
+    [Fact]
     public void SceneSwitcherClickFiresEndAndLoadsTheScene1point5SecondsLater()
     {
         SceneSwitcher switcher = Add<SceneSwitcher>();
@@ -360,6 +399,23 @@ public class JobTests
         Click(button);
         Assert.Equal(button.posi, button.cambio.userDirection);
         Assert.True(button.animator.GetBool("moving"));
+    }
+
+    [Fact]
+    public void SaltaBannerClickMakesTheCharacterJumpThenSendsTheWalkerAlongPosi1()
+    {
+        GameObject character = new GameObject("character");
+        character.AddComponent<Rigidbody2D>();
+        saltaBanner banner = Add<saltaBanner>("banner");
+        banner.controller = character.AddComponent<CharacterController2D>();
+        banner.cambio = Walker();
+        banner.posi1 = new Vector3(0f, 1f, 0f);
+        Engine.Step();
+
+        Click(banner);
+        Engine.Step(5);
+        Assert.True(character.transform.position.y > 0f);
+        Assert.Equal(banner.posi1, banner.cambio.userDirection);
     }
 
     [Fact]
