@@ -27,7 +27,7 @@ public class TypeWriterEffect : MonoBehaviour
         // aspe is the pause before the first letter appears.
         yield return new WaitForSeconds(aspe);
         
-        for(int i=0; i< fullText.Length;i ++)        
+        for(int i=0; i<= fullText.Length;i ++)        
         {
             currentText = fullText.Substring(0,i); 
             GetComponent<Text>().text = currentText;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine's state is static: the tests run one at a time.
@@ -114,6 +115,23 @@ public class JobTests
         Assert.Equal(-1, SceneManager.loadedScene);
         Engine.Step(10);
         Assert.Equal(2, SceneManager.loadedScene);
+    }
+
+    [Fact]
+    public void TypeWriterEmptiesTheTextThenTypesItOneLetterPerDelay()
+    {
+        GameObject label = new GameObject("label");
+        Text text = label.AddComponent<Text>();
+        text.text = "Ciao";
+        label.AddComponent<TypeWriterEffect>();
+
+        Engine.Step();
+        Assert.Equal("", text.text);
+        Engine.Step(14);
+        Assert.InRange(text.text.Length, 1, 3);
+        Assert.StartsWith(text.text, "Ciao");
+        Engine.Step(30);
+        Assert.Equal("Ciao", text.text);
     }
 
     [Fact]
