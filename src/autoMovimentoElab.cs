@@ -5,7 +5,7 @@ public class autoMovimentoElab : MonoBehaviour
     public Vector3 userDirection = Vector3.right;
     public Animator animator;
     public static int movespeed = 4;
-    float someScale;
+    float facingScale;
     public CharacterController2D controller;
     public Rigidbody2D m_Rigidbody2D;
 
@@ -15,7 +15,7 @@ public class autoMovimentoElab : MonoBehaviour
     {
 
         // Store the facing scale so corriSinistra can mirror it by negating x.
-        someScale = transform.localScale.x;
+        facingScale = transform.localScale.x;
     }
 
     // Update is called once per frame
@@ -65,14 +65,14 @@ public class autoMovimentoElab : MonoBehaviour
 
     void corriDestra()
     {
-        transform.localScale = new Vector2(someScale, transform.localScale.y);
+        transform.localScale = new Vector2(facingScale, transform.localScale.y);
         animator.SetBool("moving", true);
         transform.Translate(userDirection * movespeed * Time.deltaTime);
     }
 
     void corriSinistra()
     {
-        transform.localScale = new Vector2(-someScale, transform.localScale.y);
+        transform.localScale = new Vector2(-facingScale, transform.localScale.y);
         animator.SetBool("moving", true);
         transform.Translate(userDirection * movespeed * Time.deltaTime);
     }

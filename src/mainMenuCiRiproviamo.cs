@@ -8,12 +8,12 @@ public class mainMenuCiRiproviamo : MonoBehaviour
     public Vector3 fermo;
     public Vector3 dx;
     public Vector3 sx;
-    float someScale;
+    float facingScale;
 
     void Start()
     {
         animator = GetComponent<Animator>();
-        someScale = transform.localScale.x;
+        facingScale = transform.localScale.x;
     }
 
     // Update is called once per frame
@@ -30,13 +30,13 @@ public class mainMenuCiRiproviamo : MonoBehaviour
         }
         else if (userDirection == dx)
         {
-            transform.localScale = new Vector2(someScale, transform.localScale.y);
+            transform.localScale = new Vector2(facingScale, transform.localScale.y);
             animator.SetBool("moving", true);
             transform.Translate(userDirection * movespeed * Time.deltaTime);
         }
         else if (userDirection == sx)
         {
-            transform.localScale = new Vector2(-someScale, transform.localScale.y);
+            transform.localScale = new Vector2(-facingScale, transform.localScale.y);
             animator.SetBool("moving", true);
             transform.Translate(userDirection * movespeed * Time.deltaTime);
         }
