@@ -9,7 +9,7 @@ public class cambiaScenaAut : MonoBehaviour
     public int sceneNum;
     public float aspe = 0.1f;
 
-    void Update()
+    void Start()
     {
         StartCoroutine(LoadScene());
     }

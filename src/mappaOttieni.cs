@@ -4,8 +4,8 @@ using System.Runtime.CompilerServices;
 using UnityEngine;
 
 /// <summary>
-/// While playerInRange is true, Update sets both triggers and points the walker toward posi, then
-/// starts the timed change.
+/// When playerInRange turns true, Update sets both triggers and points the walker toward posi once,
+/// then starts the timed change.
 /// </summary>
 public class mappaOttieni : MonoBehaviour
 {
@@ -21,6 +21,8 @@ public class mappaOttieni : MonoBehaviour
 
     public bool playerInRange;
 
+    private bool changing;
+
     void Start()
     {
         
@@ -29,8 +31,9 @@ public class mappaOttieni : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (playerInRange)
+        if (playerInRange && !changing)
         {
+            changing = true;
             animator.SetTrigger("mappa");
             animator2.SetTrigger("banner");
             cambio.userDirection = posi;
@@ -55,5 +58,6 @@ public class mappaOttieni : MonoBehaviour
         yield return new WaitForSeconds(5f);
         cambio.userDirection = posi2;
         playerInRange = false;
+        changing = false;
     }
 }

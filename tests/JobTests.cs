@@ -214,6 +214,10 @@ public class JobTests
         Assert.False(change.transitionAnim.GetBool("end"));
         Engine.Step(10);
         Assert.True(change.transitionAnim.GetBool("end"));
+        // The fade takes the trigger once; it isn't fired again.
+        change.transitionAnim.SetBool("end", false);
+        Engine.Step();
+        Assert.False(change.transitionAnim.GetBool("end"));
         Engine.Step(65);
         Assert.Equal(-1, SceneManager.loadedScene);
         Engine.Step(10);
@@ -365,6 +369,10 @@ public class JobTests
         Engine.Step(20);
         Assert.Equal(map.posi2, map.cambio.userDirection);
         Assert.False(map.playerInRange);
+        // Once changed, the direction is left to others.
+        map.cambio.userDirection = Vector3.right;
+        Engine.Step();
+        Assert.Equal(Vector3.right, map.cambio.userDirection);
     }
 
     [Fact]
